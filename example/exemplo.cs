@@ -135,17 +135,26 @@ public static class exemplo
     }
 
     /// <summary>
-    /// A standing survivor on layer 2, two units tall, facing left when olhaEsquerda; it sees layers
-    /// 0 and 1 at depth visaoLayer.
+    /// A survivor with the script T, tagged sobrevivente, on layer 2 and two units tall, facing left
+    /// when olhaEsquerda.
     /// </summary>
-    public static pessoa Sobrevivente(string nome, float x, float y, bool olhaEsquerda, float visaoLayer)
+    public static T Sobrevivente<T>(string nome, float x, float y, bool olhaEsquerda) where T : MonoBehaviour, new()
     {
         GameObject s = new GameObject(nome) { tag = "sobrevivente", layer = 2 };
         s.transform.position = new Vector3(x, y, 0);
         s.AddComponent<SpriteRenderer>().flipX = olhaEsquerda;
+        s.AddComponent<Animator>();
         s.AddComponent<AudioSource>();
         s.AddComponent<BoxCollider2D>().size = new Vector2(1, 2);
-        pessoa p = s.AddComponent<pessoa>();
+        return s.AddComponent<T>();
+    }
+
+    /// <summary>
+    /// A standing survivor that sees layers 0 and 1 at depth visaoLayer.
+    /// </summary>
+    public static pessoa Sobrevivente(string nome, float x, float y, bool olhaEsquerda, float visaoLayer)
+    {
+        pessoa p = Sobrevivente<pessoa>(nome, x, y, olhaEsquerda);
         p.tudo = 3;
         p.visaoLayer = visaoLayer;
         p.tiro = new AudioClip("tiro");

@@ -152,7 +152,7 @@ public class menus : teste
     }
 
     [Fact]
-    public void rodadaSemNinguemComidoNoFimDoTempoEhDerrota()
+    public void rodadaSemNinguemComidoNoFimDoTempoEhDerrotaEEspacoVoltaAoMapa()
     {
         nivel("lvl5", () =>
         {
@@ -166,6 +166,9 @@ public class menus : teste
         Assert.True(filho(fase, 7).activeSelf);
         Assert.Equal(new[] { fase.derrota }, fase.GetComponent<AudioSource>().played);
         Assert.True(jogo.lvl6trava);
+
+        Host.Tap(KeyCode.Space);
+        Assert.Equal("menuStars", cena);
     }
 
     [Fact]
@@ -229,19 +232,6 @@ public class menus : teste
         Host.Tap(KeyCode.Space);
         Assert.Equal("lvl2", cena);
         Assert.False(jogo.tutorial);
-    }
-
-    [Fact]
-    public void depoisDaDerrotaEspacoVoltaAoMapa()
-    {
-        nivel("lvl3", () =>
-        {
-            fase.cronometro = 1;
-            exemplo.Sobrevivente("sobrev1", 10, 0, false, -1);
-        });
-        esperar(1);
-        Host.Tap(KeyCode.Space);
-        Assert.Equal("menuStars", cena);
     }
 
     static void menuDeZumbis()

@@ -30,7 +30,7 @@ namespace UnityEngine
         /// <summary>
         /// The scene build list, read from scenes.txt beside the build.
         /// </summary>
-        public static string[] buildList
+        internal static string[] buildList
         {
             get { return cenas ??= File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "scenes.txt")).Where(l => l != "").ToArray(); }
         }

@@ -87,11 +87,6 @@ namespace UnityEngine
         {
             return new Vector2(v.x, v.y);
         }
-
-        public override string ToString()
-        {
-            return $"({x:0.00}, {y:0.00}, {z:0.00})";
-        }
     }
 
     public struct Quaternion

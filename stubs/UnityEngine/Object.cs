@@ -30,11 +30,6 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        public override string ToString()
-        {
-            return name;
-        }
-
         public static void Destroy(GameObject obj, float t = 0)
         {
             Host.Destroy(obj, t);
@@ -163,11 +158,6 @@ namespace UnityEngine
         public Transform transform
         {
             get { return gameObject.transform; }
-        }
-
-        public string tag
-        {
-            get { return gameObject.tag; }
         }
 
         public T GetComponent<T>() where T : Component
