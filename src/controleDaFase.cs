@@ -40,9 +40,9 @@ public class controleDaFase : MonoBehaviour
 
     void Update()
     {
-        // This check runs every frame once the player is gone. tocou keeps the defeat sound from
-        // replaying each frame.
-        if (GameObject.FindGameObjectWithTag("Player") == null)
+        // This check runs every frame once the player is gone, unless the level is already won.
+        // tocou keeps the defeat sound from replaying each frame.
+        if (GameObject.FindGameObjectWithTag("Player") == null && lvlCompleto == false)
         {
             gameOver = true;
             // Child 7 is the shared panel and paineis[10] is its art for the player's death.

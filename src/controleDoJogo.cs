@@ -67,6 +67,7 @@ public class controleDoJogo : MonoBehaviour
 
             if (Input.GetKeyDown(KeyCode.Escape))
             {
+                tutorial = false;
                 zombie = 0;
                 SceneManager.LoadScene("inicial");
             }

@@ -174,8 +174,8 @@ public class jogador : MonoBehaviour
             }
         }
 
-        // Rotation is forced to zero every frame so physics contacts never tip the sprite.
-        gameObject.transform.rotation = new Quaternion(0, 0, 0, 0);
+        // Rotation is reset upright every frame so physics contacts never tip the sprite.
+        gameObject.transform.rotation = Quaternion.identity;
 
         if(Input.GetKeyDown("up") && qualPorta != null)
         {

@@ -48,13 +48,13 @@ public class pessoa2 : MonoBehaviour
         if (!direcao)
         {
             visao = Physics2D.Raycast(new Vector2(gameObject.transform.position.x, gameObject.transform.position.y), Vector2.right, 7, tudo, visaoLayer, visaoLayer);
-            Debug.DrawRay(new Vector2(transform.position.x, gameObject.transform.position.y), Vector2.right, Color.magenta, 7, false);
+            Debug.DrawRay(new Vector2(transform.position.x, gameObject.transform.position.y), Vector2.right * 7, Color.magenta, 0, false);
 
         }
         else
         {
             visao = Physics2D.Raycast(new Vector2(gameObject.transform.position.x, gameObject.transform.position.y), Vector2.left, 7, tudo, visaoLayer, visaoLayer);
-            Debug.DrawRay(new Vector2(transform.position.x, gameObject.transform.position.y), Vector2.left, Color.magenta, 7, false);
+            Debug.DrawRay(new Vector2(transform.position.x, gameObject.transform.position.y), Vector2.left * 7, Color.magenta, 0, false);
         }
 
         if (visao.collider != null)

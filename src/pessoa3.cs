@@ -20,10 +20,9 @@ public class pessoa3 : MonoBehaviour
     void Start()
     {
 
-        // The direction vector is (alcance, y); Raycast normalizes it, so the y position tilts the
-        // ray. It reaches 30 units on depth 0 only.
+        // The ray looks straight ahead, 30 units on depth 0 only.
         visao = Physics2D.Raycast(new Vector2(gameObject.transform.position.x, gameObject.transform.position.y),
-            new Vector2(alcance, transform.position.y), 30, tudo, 0,0);
+            new Vector2(alcance, 0), 30, tudo, 0,0);
     }
 
     // Update is called once per frame
@@ -32,7 +31,7 @@ public class pessoa3 : MonoBehaviour
         if (!direcao)
         {
             visao = Physics2D.Raycast(new Vector2(gameObject.transform.position.x, gameObject.transform.position.y),
-                new Vector2(alcance , transform.position.y), 30, tudo, 0,0);
+                new Vector2(alcance , 0), 30, tudo, 0,0);
 
             // The debug line ends at x 7.7 in world space, not at the ray's real end.
             Debug.DrawLine(transform.position, new Vector3(7.7f ,transform.position.y, transform.position.z),
@@ -41,7 +40,7 @@ public class pessoa3 : MonoBehaviour
         else
         {
             visao = Physics2D.Raycast(new Vector2(gameObject.transform.position.x, gameObject.transform.position.y), 
-                new Vector2(-alcance, transform.position.y), 30, tudo, 0,0);
+                new Vector2(-alcance, 0), 30, tudo, 0,0);
             Debug.DrawLine(transform.position, new Vector3(-7.7f, transform.position.y, transform.position.z),
                 Color.green);
         }

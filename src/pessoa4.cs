@@ -32,12 +32,12 @@ public class pessoa4 : MonoBehaviour
             // between visaoLayer and visaoLayer, so the player's z must equal visaoLayer to be
             // seen.
             visao = Physics2D.Raycast(new Vector2(transform.position.x, transform.position.y), Vector2.right, 7f, tudo, visaoLayer, visaoLayer);
-            Debug.DrawRay(new Vector2(transform.position.x, transform.position.y), Vector2.right, Color.magenta, 7f);
+            Debug.DrawRay(new Vector2(transform.position.x, transform.position.y), Vector2.right * 7f, Color.magenta);
         }//visão para a esquerda indo paea a esquerda caso o player nao esteja de costas para tras  
         else
         {
             visao = Physics2D.Raycast(new Vector2(transform.position.x, transform.position.y), Vector2.left, 7f, tudo, visaoLayer, visaoLayer);
-            Debug.DrawRay(new Vector2(transform.position.x, transform.position.y), Vector2.left, Color.magenta, 7f);
+            Debug.DrawRay(new Vector2(transform.position.x, transform.position.y), Vector2.left * 7f, Color.magenta);
         }
         //visão caso bata em algo
         if (visao.collider != null)

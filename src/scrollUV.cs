@@ -32,7 +32,7 @@ public class scrollUV : MonoBehaviour//script de movimento de camadas de fundo p
             if (jogadorRef.asas == true && gameObject.name == "citysky")
             {
                 gameObject.transform.position = new Vector3(gameObject.transform.position.x, jogadorPos.y+7, gameObject.transform.position.z);
-                GetComponent<MeshRenderer>().material.mainTextureOffset = new Vector2(0, jogadorPos.y / starT.localScale.y / paralax);//divide as escalas para o background sobe mais devagar;
+                GetComponent<MeshRenderer>().material.mainTextureOffset = new Vector2(jogadorPos.x / starT.localScale.x / paralax, jogadorPos.y / starT.localScale.y / paralax);//divide as escalas para o background sobe mais devagar;
             }
         }
     }

@@ -22,10 +22,9 @@ public class tempestade : MonoBehaviour//script para a tempestade da fase final
         if (GameObject.FindGameObjectWithTag("Player") != null)
         {
             Vector3 posicao = GameObject.FindGameObjectWithTag("Player").transform.position;
-            // Times are compared as rounded whole seconds, so the flash fires on every frame of
-            // the second when rounding matches, restarting the timers each frame; a frame that
-            // skips that second misses the check and the storm stops.
-            if (time == Mathf.RoundToInt(Time.time))//passou 5 segundos do inicio da cena?
+            // Times are compared as rounded whole seconds; a flash that is due fires even when
+            // the frame of its second was missed.
+            if (time <= Mathf.RoundToInt(Time.time))//passou 5 segundos do inicio da cena?
             {
                 // Expects the sky to be the fifth child with a MeshRenderer, and both materials in
                 // Resources.

@@ -347,7 +347,9 @@ public class jogo : teste
     {
         nivel("lvl2", () =>
         {
-            pessoa3 p = exemplo.Sobrevivente<pessoa3>("sobrev1", -3, 0, false);
+            // Well above the ground, where a ray that tilts with height would miss the zombie.
+            zumbi.transform.position = new Vector3(0, 30, 0);
+            pessoa3 p = exemplo.Sobrevivente<pessoa3>("sobrev1", -3, 30, false);
             p.tudo = 3;
             for (int i = 0; i < 2; i++)
             {

@@ -34,9 +34,11 @@ public class menus : teste
         };
         carregar("lvl4");
         jogo.zombie = 3;
+        jogo.tutorial = true;
         Host.Tap(KeyCode.Escape);
         Assert.Equal("inicial", cena);
         Assert.Equal(0, jogo.zombie);
+        Assert.False(jogo.tutorial);
         Assert.False(Host.quitAsked);
         Assert.True(copia == null);
         Assert.Same(jogo, controleDoJogo.controlador);

@@ -27,6 +27,11 @@ namespace UnityEngine
         {
             get { return ((Vector3)this).normalized; }
         }
+
+        public static Vector2 operator *(Vector2 a, float d)
+        {
+            return new Vector2(a.x * d, a.y * d);
+        }
     }
 
     public struct Vector3
