@@ -130,78 +130,67 @@ public class controleDaFase : MonoBehaviour
             controleDoJogo.controlador.lvl2trava = false;
         }
 
-        Scene currentScene2 = SceneManager.GetActiveScene();
-        if (currentScene2.name == "lvl2")
+        if (currentScene.name == "lvl2")
         {
             controleDoJogo.controlador.estrelaslvl02 = estrelas;
             controleDoJogo.controlador.lvl3trava = false;
         }
        
-        Scene currentScene3 = SceneManager.GetActiveScene();
-        if (currentScene3.name == "lvl3")
+        if (currentScene.name == "lvl3")
         {
             controleDoJogo.controlador.estrelaslvl03 = estrelas;
             controleDoJogo.controlador.lvl4trava = false;
         }
       
-        Scene currentScene4 = SceneManager.GetActiveScene();
-        if (currentScene4.name == "lvl4")
+        if (currentScene.name == "lvl4")
         {
             controleDoJogo.controlador.estrelaslvl04 = estrelas;
             controleDoJogo.controlador.lvl5trava = false;
         }
       
-        Scene currentScene5 = SceneManager.GetActiveScene();
-        if (currentScene5.name == "lvl5")
+        if (currentScene.name == "lvl5")
         {
             controleDoJogo.controlador.estrelaslvl05 = estrelas;
             controleDoJogo.controlador.lvl6trava = false;
         }
       
-        Scene currentScene6 = SceneManager.GetActiveScene();
-        if (currentScene6.name == "lvl6")
+        if (currentScene.name == "lvl6")
         {
             controleDoJogo.controlador.estrelaslvl06 = estrelas;
             controleDoJogo.controlador.lvl7trava = false;
         }
 
-        Scene currentScene7 = SceneManager.GetActiveScene();
-        if (currentScene7.name == "lvl7")
+        if (currentScene.name == "lvl7")
         {
             controleDoJogo.controlador.estrelaslvl07 = estrelas;
             controleDoJogo.controlador.lvl8trava = false;
         }
        
-        Scene currentScene8 = SceneManager.GetActiveScene();
-        if (currentScene8.name == "lvl8")
+        if (currentScene.name == "lvl8")
         {
             controleDoJogo.controlador.estrelaslvl08 = estrelas;
             controleDoJogo.controlador.lvl9trava = false;
         }
         
-        Scene currentScene9 = SceneManager.GetActiveScene();
-        if (currentScene9.name == "lvl9")
+        if (currentScene.name == "lvl9")
         {
             controleDoJogo.controlador.estrelaslvl09 = estrelas;
             controleDoJogo.controlador.lvl10trava = false;
         }
         
-        Scene currentScene10 = SceneManager.GetActiveScene();
-        if (currentScene10.name == "lvl10")
+        if (currentScene.name == "lvl10")
         {
             controleDoJogo.controlador.estrelaslvl10 = estrelas;
             controleDoJogo.controlador.lvl11trava = false;
         }
         
-        Scene currentScene11 = SceneManager.GetActiveScene();
-        if (currentScene11.name == "lvl11")
+        if (currentScene.name == "lvl11")
         {
             controleDoJogo.controlador.estrelaslvl11 = estrelas;
             controleDoJogo.controlador.lvl12trava = false;
         }
 
-        Scene currentScene12 = SceneManager.GetActiveScene();
-        if (currentScene12.name == "lvl12")
+        if (currentScene.name == "lvl12")
         {
             controleDoJogo.controlador.estrelaslvl12 = estrelas;
         }

@@ -49,10 +49,9 @@ public class controleDoJogo : MonoBehaviour
 
         if (currentScene.isLoaded)
         {
-            Scene currentScene2 = SceneManager.GetActiveScene();
             // Build index 0 is the title scene: Return opens the star map and Escape quits. The
             // Escape check below also runs in the same frame.
-            if(currentScene2.buildIndex == 0)
+            if(currentScene.buildIndex == 0)
             {
                 if (Input.GetKeyDown(KeyCode.Return))
                 {
@@ -79,14 +78,12 @@ public class controleDoJogo : MonoBehaviour
                 SceneManager.LoadScene("menuStars");
             }
 
-            Scene currentScene1 = SceneManager.GetActiveScene();
             // Restart and continue apply only to scenes after build index 2.
-            if (currentScene1.buildIndex > 2)
+            if (currentScene.buildIndex > 2)
             {
                 if (Input.GetKeyDown(KeyCode.R))
                 {
-                    Scene currentScene3 = SceneManager.GetActiveScene();
-                    SceneManager.LoadScene(currentScene3.buildIndex);
+                    SceneManager.LoadScene(currentScene.buildIndex);
                 }
            
                 if (Input.GetKeyDown(KeyCode.Space))
