@@ -8,11 +8,11 @@ public class jogador : MonoBehaviour
 {
     public GameObject qualPorta;
     private bool dentro;
-    private float zHora;
+    private float zFora;
     private Sprite[] comeAnim;
     private Sprite[] vitimaAnim;
     public bool comer;
-    private int teclaEspaco;
+    private int teclaBaixo;
     private int comeFrames;
     public bool demolition;
     public bool asas;
@@ -27,7 +27,7 @@ public class jogador : MonoBehaviour
     {
         // Remembered so leaving a building can restore the original depth, since entering moves z
         // to 4.
-        zHora = gameObject.transform.position.z;
+        zFora = gameObject.transform.position.z;
         if (controleDoJogo.controlador.zombie == 0)
         {
             comeAnim = Resources.LoadAll<Sprite>("zumbi1come");
@@ -128,14 +128,14 @@ public class jogador : MonoBehaviour
             }
             if (Input.GetKeyDown("down"))
             {
-                teclaEspaco = teclaEspaco + 1;
+                teclaBaixo = teclaBaixo + 1;
                 // Three presses of down advance one bite frame; seven frames finish the meal, so
                 // 21 presses eat a survivor.
-                if(teclaEspaco == 3)
+                if(teclaBaixo == 3)
                 {
                     gameObject.GetComponent<AudioSource>().PlayOneShot(mordida);
                     comeFrames++;
-                    teclaEspaco = 0;
+                    teclaBaixo = 0;
                     if (comeFrames == 7)
                     {
                         // Child 1 shows the victim; it is hidden and unflipped so the next meal
@@ -201,7 +201,7 @@ public class jogador : MonoBehaviour
                     for (int i = outras.Length; i > 0; i--)
                     {
                         gameObject.layer = 0;
-                        gameObject.transform.position = new Vector3(transform.position.x, transform.position.y, zHora);
+                        gameObject.transform.position = new Vector3(transform.position.x, transform.position.y, zFora);
                         outras[i-1].layer = 0;
                         dentro = false;
                     }
