@@ -5,7 +5,7 @@ public class scrollUV : MonoBehaviour//script de movimento de camadas de fundo p
     //variáveis ->
     private jogador jogadorRef; //pega o script personagemPrincipal
     private Vector3 jogadorPos; //pega a transforme do personagemPrincipal
-    private Transform starT; //pega o tamanho do objeto
+    private Transform fundoT; //pega o tamanho do objeto
     public float paralax = 2; //paralax da camera
     // Start is called before the first frame update
     void Start()
@@ -13,7 +13,7 @@ public class scrollUV : MonoBehaviour//script de movimento de camadas de fundo p
         // Needs an object tagged Player with a jogador component when the scene starts, even
         // though Update checks for it again.
         jogadorRef = GameObject.FindGameObjectWithTag("Player").GetComponent<jogador>();
-        starT = gameObject.transform;
+        fundoT = gameObject.transform;
     }
 
     // Update is called once per frame
@@ -24,7 +24,7 @@ public class scrollUV : MonoBehaviour//script de movimento de camadas de fundo p
         {
             jogadorPos = GameObject.FindGameObjectWithTag("Player").transform.position;
             //tmbém passa essa posição para o uv do objeto
-            GetComponent<MeshRenderer>().material.mainTextureOffset = new Vector2(jogadorPos.x / starT.localScale.x / paralax, 0);//divide a posição pelo tamanho do objeto e paralax p/ movimento do uv dos objetos
+            GetComponent<MeshRenderer>().material.mainTextureOffset = new Vector2(jogadorPos.x / fundoT.localScale.x / paralax, 0);//divide a posição pelo tamanho do objeto e paralax p/ movimento do uv dos objetos
             //passa a posição do personagemPrincipal para a posição do objeto
             gameObject.transform.position = new Vector3(jogadorPos.x, gameObject.transform.position.y, gameObject.transform.position.z);//passa só pra po eixo x/eixo dos planos
 
@@ -32,7 +32,7 @@ public class scrollUV : MonoBehaviour//script de movimento de camadas de fundo p
             if (jogadorRef.asas == true && gameObject.name == "citysky")
             {
                 gameObject.transform.position = new Vector3(gameObject.transform.position.x, jogadorPos.y+7, gameObject.transform.position.z);
-                GetComponent<MeshRenderer>().material.mainTextureOffset = new Vector2(jogadorPos.x / starT.localScale.x / paralax, jogadorPos.y / starT.localScale.y / paralax);//divide as escalas para o background sobe mais devagar;
+                GetComponent<MeshRenderer>().material.mainTextureOffset = new Vector2(jogadorPos.x / fundoT.localScale.x / paralax, jogadorPos.y / fundoT.localScale.y / paralax);//divide as escalas para o background sobe mais devagar;
             }
         }
     }
