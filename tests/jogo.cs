@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 8 to 11 of play: the zombie moved by keys, contacts and rays found by the stand-in's
+/// Play: the zombie moved by keys, contacts and rays found by the stand-in's
 /// physics from positions, layers and depths.
 /// </summary>
 public class jogo : teste

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 7 of the menus and the round, through the scripts as the game joins them.
+/// The menus and the round, through the scripts as the game joins them.
 /// </summary>
 public class menus : teste
 {
