@@ -28,8 +28,7 @@ public class pessoa : MonoBehaviour
      // Start is called before the first frame update
     void Start()
     {
-        GameObject jog = GameObject.FindGameObjectWithTag("Player");
-        jogadorRef = jog.GetComponent<jogador>();
+        jogadorRef = GameObject.FindGameObjectWithTag("Player").GetComponent<jogador>();
         direcao = gameObject.GetComponent<SpriteRenderer>().flipX;
         sobrevIdle = Resources.LoadAll<Sprite>("sobrev1idle");
         sobrevShoot = Resources.LoadAll<Sprite>("sobrev123shoot");

@@ -29,8 +29,7 @@ public class pessoa2 : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        GameObject jog = GameObject.FindGameObjectWithTag("Player");
-        jogadorRef = jog.GetComponent<jogador>();
+        jogadorRef = GameObject.FindGameObjectWithTag("Player").GetComponent<jogador>();
         direcao = gameObject.GetComponent<SpriteRenderer>().flipX;
         sobrevShoot = Resources.LoadAll<Sprite>("sobrev123shoot");
         // Only shotgun changes the skin and damage; sniper keeps pistol values.
