@@ -30,7 +30,7 @@ namespace UnityEngine
 
         public static Vector2 operator *(Vector2 a, float d)
         {
-            return new Vector2(a.x * d, a.y * d);
+            return (Vector3)a * d;
         }
     }
 
